@@ -1,0 +1,7 @@
+public enum BombType
+{
+    Block,
+    Color,
+    Column,
+    Row
+}

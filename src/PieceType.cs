@@ -1,0 +1,9 @@
+public enum PieceType
+{
+    Blue,
+    Green,
+    Grey,
+    Purple,
+    Red,
+    Yellow
+}

@@ -1,8 +1,11 @@
 // The start: does the host's part that Unity does for the game's scene, which is not written. It
 // builds the scene's objects, runs frames until the board stands and prints the board and score.
+// Then each line `x1 y1 x2 y2` of standard input clicks the tiles at those cells; once the board
+// is still, the board and score are printed again.
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,6 +19,21 @@ public static class Program
         while (boardObject.GetComponent<Board>().AutoTester == null)
             Host.RunFrame();
         Print(boardObject);
+        PieceSwitcher pieceSwitcher = boardObject.GetComponent<PieceSwitcher>();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            int[] cells = Regex.Matches(line, @"-?\d{1,9}").Cast<Match>().Select(number => int.Parse(number.Value)).ToArray();
+            for (int i = 0; i + 1 < cells.Length; i += 2)
+            {
+                foreach (Tile tile in boardObject.GetComponentsInChildren<Tile>().Where(tile => tile.X == cells[i] && tile.Y == cells[i + 1]))
+                    Host.Click(tile.gameObject);
+            }
+            do
+                Host.RunFrame();
+            while (pieceSwitcher.IsSwitching);
+            Print(boardObject);
+        }
     }
 
     /// <summary>The game's scene: Gui with ScoreText, the pool, the prefabs and the Board object.</summary>

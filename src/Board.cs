@@ -21,7 +21,7 @@ public class Board : MonoBehaviour
                 GameObject tileObject = new GameObject("Tile " + x + " " + y);
                 tileObject.transform.parent = transform;
                 tileObject.transform.position = new Vector3(x, y, 0);
-                tileObject.AddComponent<Tile>().Init(x, y);
+                tileObject.AddComponent<Tile>().Init(x, y, GetComponent<PieceSwitcher>());
             }
         }
         StartCoroutine(Fill());

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
 using NUnit.Framework;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Integration tests on the example's scene, with the Board object under a test object and
@@ -29,5 +32,72 @@ public class BoardTest
         Assert.IsTrue(helper.IsInitialized);
         Assert.AreEqual(0.3f, helper.WaitTime);
         Assert.AreEqual(64, helper.PieceArrayWrapper.Count);
+    }
+
+    /// <summary>
+    /// Lets the board stand, then types every piece (x + 2y) mod 6, where no two neighbours share
+    /// a type; row 0 reads Blue, Green, Grey, Purple, Red, Yellow, Blue, Green.
+    /// </summary>
+    private ArrayWrapper<Piece> StandWithoutMatches()
+    {
+        Host.RunFrames(1f);
+        foreach (Piece piece in helper.PieceArrayWrapper)
+            piece.Type = (PieceType)((piece.X + 2 * piece.Y) % 6);
+        return helper.PieceArrayWrapper;
+    }
+
+    private void Click(int x, int y)
+    {
+        Host.Click(boardObject.transform.Find("Tile " + x + " " + y).gameObject);
+    }
+
+    private void SwitchUntilStill(int x1, int y1, int x2, int y2)
+    {
+        Click(x1, y1);
+        Click(x2, y2);
+        while (boardObject.GetComponent<PieceSwitcher>().IsSwitching)
+            Host.RunFrame();
+    }
+
+    private int Score()
+    {
+        return int.Parse(GameObject.Find("ScoreText").GetComponent<Text>().text);
+    }
+
+    [Test]
+    public void MatchingSwitchTest()
+    {
+        ArrayWrapper<Piece> pieces = StandWithoutMatches();
+        // Switching (3,0) with (2,0) makes Yellow, Yellow, Yellow in row 0.
+        List<Piece> matched = new List<Piece> { pieces[0, 0], pieces[1, 0], pieces[3, 0] };
+        matched.ForEach(piece => piece.Type = PieceType.Yellow);
+        SwitchUntilStill(3, 0, 2, 0);
+        Assert.IsFalse(pieces.Intersect(matched).Any(), BoardIntegrationTestHelper.MatchingPieceString(true));
+        Assert.AreEqual(64, pieces.Where(piece => piece != null).Distinct().Count());
+        Assert.AreEqual(3 * 20, Score());
+    }
+
+    [Test]
+    public void NonMatchingSwitchTest()
+    {
+        ArrayWrapper<Piece> pieces = StandWithoutMatches();
+        Piece left = pieces[4, 4];
+        Piece right = pieces[5, 4];
+        // A click on a diagonal neighbour of the selected tile selects anew.
+        Click(5, 5);
+        Click(4, 4);
+        Click(5, 4);
+        Host.RunFrames(helper.WaitTime / 2);
+        Assert.AreEqual(left, pieces[5, 4]);
+        // Clicks during a switch are ignored.
+        Piece corner = pieces[0, 0];
+        Click(0, 0);
+        Click(0, 1);
+        Assert.AreEqual(corner, pieces[0, 0]);
+        Host.RunFrames(helper.WaitTime * 2);
+        Assert.AreEqual(left, pieces[4, 4], BoardIntegrationTestHelper.MatchingPieceString(false));
+        Assert.AreEqual(right, pieces[5, 4]);
+        Assert.AreEqual(new Vector3(4, 4, 0), left.transform.position);
+        Assert.AreEqual(0, Score());
     }
 }

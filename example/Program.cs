@@ -1,7 +1,6 @@
-// The start: does the host's part that Unity does for the game's scene, which is not written. It
-// builds the scene's objects, runs frames until the board stands and prints the board and score.
-// Then each line `x1 y1 x2 y2` of standard input clicks the tiles at those cells; once the board
-// is still, the board and score are printed again.
+// The start: the host's part of the game's scene, which is not written. It builds the scene's
+// objects, runs frames until the board stands and prints it; then each line `x1 y1 x2 y2` of
+// standard input clicks the tiles at those cells, and the board is printed once it is still.
 using System;
 using System.Linq;
 using System.Reflection;

@@ -5,9 +5,10 @@ using UnityEngine;
 
 /// <summary>
 /// Switches two neighbouring pieces that the player clicks, over switchSpeed seconds. A switch
-/// that makes no match is switched back. Matches are removed, the pieces above fall and new ones
-/// fall in, and the matches that the refill makes are cleared, one score multiplier higher each
-/// round.
+/// that makes no match is switched back; one with a colour bomb always matches. Matches are
+/// removed with what their bombs hit, a match of four or more leaves a bomb in the moved piece's
+/// cell, the pieces above fall and new ones fall in, and the matches that the refill makes are
+/// cleared, one score multiplier higher each round.
 /// </summary>
 public class PieceSwitcher : MonoBehaviour
 {
@@ -45,7 +46,14 @@ public class PieceSwitcher : MonoBehaviour
         pieceManager.MovePiece(selectedPiece, targetTile.X, targetTile.Y, switchSpeed);
         pieceManager.MovePiece(targetPiece, selectedTile.X, selectedTile.Y, switchSpeed);
         yield return new WaitForSeconds(switchSpeed);
-        List<Piece> matches = FindMatches(selectedPiece).Union(FindMatches(targetPiece)).ToList();
+        Vector2 direction = new Vector2(targetTile.X - selectedTile.X, targetTile.Y - selectedTile.Y);
+        List<BombData> bombs = new List<BombData>
+        {
+            pieceManager.CreateBombData(targetTile.X, targetTile.Y, direction, FindMatches(selectedPiece)),
+            pieceManager.CreateBombData(selectedTile.X, selectedTile.Y, direction, FindMatches(targetPiece))
+        };
+        List<Piece> matches = FindMatches(selectedPiece).Union(FindMatches(targetPiece))
+            .Union(pieceManager.GetColorBombMatches(selectedPiece, targetPiece)).ToList();
         if (matches.Count == 0)
         {
             pieceManager.MovePiece(selectedPiece, selectedTile.X, selectedTile.Y, switchSpeed);
@@ -54,12 +62,35 @@ public class PieceSwitcher : MonoBehaviour
         }
         for (int scoreMultiplier = 1; matches.Count > 0; scoreMultiplier++)
         {
-            pieceManager.RemovePiece(matches, scoreMultiplier);
+            pieceManager.RemovePiece(AddBombedPieces(matches), scoreMultiplier);
+            foreach (BombData bomb in bombs.Where(bomb => bomb != null))
+            {
+                pieceManager.CreatePiece((int)bomb.createdPieceType, bomb.x, bomb.y, 0, 0f);
+                pieceManager.AttachBomb(bomb.x, bomb.y, bomb.bombType);
+            }
+            bombs.Clear();
             CollapseAndRefill();
             yield return new WaitForSeconds(switchSpeed);
             matches = pieces.SelectMany(piece => FindMatches(piece)).Distinct().ToList();
         }
         isSwitching = false;
+    }
+    /// <summary>
+    /// The pieces with those that their bombs hit, and so on: a Row bomb its row, a Column bomb its
+    /// column, a Block bomb the 3 by 3 block around it.
+    /// </summary>
+    List<Piece> AddBombedPieces(List<Piece> pieces)
+    {
+        List<Piece> removed = new List<Piece>(pieces);
+        for (int i = 0; i < removed.Count; i++)
+        {
+            Piece bombed = removed[i];
+            BombType? bombType = bombed.Bomb != null ? bombed.Bomb.BombType : (BombType?)null;
+            removed.AddRange(pieceManager.PieceArrayWrapper.Where(piece => !removed.Contains(piece)
+                && (bombType == BombType.Row && piece.Y == bombed.Y || bombType == BombType.Column && piece.X == bombed.X
+                || bombType == BombType.Block && Mathf.Abs(piece.X - bombed.X) <= 1 && Mathf.Abs(piece.Y - bombed.Y) <= 1)).ToList());
+        }
+        return removed;
     }
     /// <summary>The piece's row and column through it, each where three or more of its type stand in a line.</summary>
     List<Piece> FindMatches(Piece piece)

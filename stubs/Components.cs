@@ -26,11 +26,8 @@ namespace UnityEngine
     {
         public Color startColor = Color.white;
 
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = true;
         }
     }
 }

@@ -74,7 +74,6 @@ public class GameObject : Object
 {
     internal readonly List<Component> components = new List<Component>();
     internal bool destroyed;
-    readonly Transform ownTransform;
 
     public GameObject() : this("New Game Object")
     {
@@ -83,12 +82,11 @@ public class GameObject : Object
     public GameObject(string name)
     {
         this.name = name;
-        ownTransform = new Transform();
-        ownTransform.gameObject = this;
+        transform = new Transform { gameObject = this };
         Host.sceneObjects.Add(this);
     }
 
-    public Transform transform { get { return ownTransform; } }
+    public Transform transform { get; private set; }
 
     public T AddComponent<T>() where T : Component, new()
     {
@@ -151,12 +149,7 @@ public class Transform : Component
     internal Vector3 localPosition;
     Transform parentTransform;
 
-    public Transform()
-    {
-        rotation = Quaternion.identity;
-    }
-
-    public Quaternion rotation { get; set; }
+    public Quaternion rotation = Quaternion.identity;
 
     public Vector3 position
     {
@@ -242,7 +235,6 @@ public class SerializeField : Attribute
 
 public static class Time
 {
-    /// <summary>Seconds since the scene was loaded, at the start of this frame.</summary>
     public static float time { get; internal set; }
 
     /// <summary>
@@ -261,7 +253,6 @@ public static class Random
         generator = new System.Random(seed);
     }
 
-    /// <summary>A whole number from min up to but not including max.</summary>
     public static int Range(int min, int max)
     {
         return generator.Next(min, max);

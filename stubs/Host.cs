@@ -1,6 +1,5 @@
-// Stand-in for the Unity player loop: the host's part that no script calls. It loads an empty
-// scene, runs frames (Awake on adding, Start before a behaviour's first Update, Update, then
-// coroutines, with Time moving on) and hands a click to an object, as Unity's input does.
+// Stand-in for the Unity player loop, which no script calls: it loads an empty scene, runs frames
+// (Start before a behaviour's first Update, Update, coroutines, Time) and hands out clicks.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

@@ -34,10 +34,7 @@ public class BoardTest
         Assert.AreEqual(64, helper.PieceArrayWrapper.Count);
     }
 
-    /// <summary>
-    /// Lets the board stand, then types every piece (x + 2y) mod 6, where no two neighbours share
-    /// a type; row 0 reads Blue, Green, Grey, Purple, Red, Yellow, Blue, Green.
-    /// </summary>
+    /// <summary>Lets the board stand, then types every piece (x + 2y) mod 6: no neighbours match.</summary>
     private ArrayWrapper<Piece> StandWithoutMatches()
     {
         Host.RunFrames(1f);
@@ -99,5 +96,44 @@ public class BoardTest
         Assert.AreEqual(right, pieces[5, 4]);
         Assert.AreEqual(new Vector3(4, 4, 0), left.transform.position);
         Assert.AreEqual(0, Score());
+    }
+
+    [Test]
+    public void FourInALineLeavesBombTest()
+    {
+        ArrayWrapper<Piece> pieces = StandWithoutMatches();
+        // Moving the Yellow at (2,1) down makes four Yellow in row 0: an upright switch, a Row bomb.
+        foreach (Piece piece in new Piece[] { pieces[0, 0], pieces[1, 0], pieces[3, 0], pieces[2, 1] })
+            piece.Type = PieceType.Yellow;
+        SwitchUntilStill(2, 1, 2, 0);
+        Assert.AreEqual(PieceType.Yellow, pieces[2, 0].Type);
+        Assert.AreEqual(BombType.Row, pieces[2, 0].Bomb.BombType);
+    }
+
+    [Test]
+    public void BombsGoOffTest()
+    {
+        ArrayWrapper<Piece> pieces = StandWithoutMatches();
+        new List<Piece> { pieces[0, 0], pieces[1, 0], pieces[3, 0] }.ForEach(piece => piece.Type = PieceType.Yellow);
+        // The matched Row bomb at (0,0) hits the Column bomb at (6,0), which hits the Block bomb at (6,5).
+        PieceManager pieceManager = helper.AutoTester.PieceManager;
+        pieceManager.AttachBomb(0, 0, BombType.Row);
+        pieceManager.AttachBomb(6, 0, BombType.Column);
+        pieceManager.AttachBomb(6, 5, BombType.Block);
+        List<Piece> hit = pieces.Where(piece => piece.Y == 0 || piece.X == 6 || Mathf.Abs(piece.X - 6) <= 1 && Mathf.Abs(piece.Y - 5) <= 1).ToList();
+        SwitchUntilStill(3, 0, 2, 0);
+        Assert.IsFalse(pieces.Intersect(hit).Any());
+        Assert.GreaterOrEqual(Score(), hit.Count * 20 + 400);
+    }
+
+    [Test]
+    public void ColorBombSwitchTest()
+    {
+        ArrayWrapper<Piece> pieces = StandWithoutMatches();
+        // Switching the Blue colour bomb at (4,4) with the Green at (5,4) clears every Green piece.
+        helper.AutoTester.PieceManager.AttachBomb(4, 4, BombType.Color);
+        List<Piece> cleared = pieces.Where(piece => piece.Type == PieceType.Green).Concat(new Piece[] { pieces[4, 4] }).ToList();
+        SwitchUntilStill(4, 4, 5, 4);
+        Assert.IsFalse(pieces.Intersect(cleared).Any(), BoardIntegrationTestHelper.MatchingPieceString(true));
     }
 }

@@ -47,12 +47,14 @@ public class PieceSwitcher : MonoBehaviour
         pieceManager.MovePiece(targetPiece, selectedTile.X, selectedTile.Y, switchSpeed);
         yield return new WaitForSeconds(switchSpeed);
         Vector2 direction = new Vector2(targetTile.X - selectedTile.X, targetTile.Y - selectedTile.Y);
+        List<Piece> selectedMatches = FindMatches(selectedPiece);
+        List<Piece> targetMatches = FindMatches(targetPiece);
         List<BombData> bombs = new List<BombData>
         {
-            pieceManager.CreateBombData(targetTile.X, targetTile.Y, direction, FindMatches(selectedPiece)),
-            pieceManager.CreateBombData(selectedTile.X, selectedTile.Y, direction, FindMatches(targetPiece))
+            pieceManager.CreateBombData(targetTile.X, targetTile.Y, direction, selectedMatches),
+            pieceManager.CreateBombData(selectedTile.X, selectedTile.Y, direction, targetMatches)
         };
-        List<Piece> matches = FindMatches(selectedPiece).Union(FindMatches(targetPiece))
+        List<Piece> matches = selectedMatches.Union(targetMatches)
             .Union(pieceManager.GetColorBombMatches(selectedPiece, targetPiece)).ToList();
         if (matches.Count == 0)
         {

@@ -41,8 +41,8 @@ public class BoardIntegrationTestHelper : MonoBehaviour
         PieceSwitcher pieceSwitcher = board.GetComponent<PieceSwitcher>();
         // Reads the private switch speed by reflection so tests wait exactly as long as a swap
         // takes.
-        FieldInfo waitTimeinfo = pieceSwitcher.GetType().GetField("switchSpeed", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-        waitTime = (float)waitTimeinfo.GetValue(pieceSwitcher);
+        FieldInfo waitTimeInfo = pieceSwitcher.GetType().GetField("switchSpeed", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+        waitTime = (float)waitTimeInfo.GetValue(pieceSwitcher);
 
         pieceArrayWrapper = autoTester.PieceManager.PieceArrayWrapper;
         // Set last, so callers that check this flag see every cached value already filled.

@@ -17,7 +17,7 @@ public class PieceManagerTest
 
     private GameObject pieceContainerDummy;
     private GameObject pieceManagerHolder;
-    private GameObject objectPoolManagerManagerHolder;
+    private GameObject objectPoolManagerHolder;
     private GameObject gui;
     private GameObject scoreText;
 
@@ -54,14 +54,14 @@ public class PieceManagerTest
         #region GameObjects
         pieceManagerHolder = new GameObject();
         pieceContainerDummy = new GameObject();
-        objectPoolManagerManagerHolder = new GameObject();
+        objectPoolManagerHolder = new GameObject();
 
         // PieceManager expects a ParticleManager on the same GameObject. Its explosion prefab is
         // given a ParticleSystem so that removing pieces can play an effect.
-        var ps = pieceManagerHolder.AddComponent<ParticleManager>();
-        var ee = new GameObject();
-        ee.AddComponent<ParticleSystem>();
-        ps.GetType().GetField("pieceExplosionPrefab", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(ps, ee);
+        var particleManager = pieceManagerHolder.AddComponent<ParticleManager>();
+        var explosionPrefab = new GameObject();
+        explosionPrefab.AddComponent<ParticleSystem>();
+        particleManager.GetType().GetField("pieceExplosionPrefab", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(particleManager, explosionPrefab);
 
         // The names "Gui" and "ScoreText" and the parent-child link are kept as named. A Text
         // component is added so score updates have a target.
@@ -81,7 +81,7 @@ public class PieceManagerTest
         // GameManager and ObjectPoolManager are added after PieceManager is set up. They are only
         // present for calls made during the tests.
         pieceManagerHolder.AddComponent<GameManager>();
-        objectPoolManagerManagerHolder.AddComponent<ObjectPoolManager>();
+        objectPoolManagerHolder.AddComponent<ObjectPoolManager>();
         #endregion
     }
     #endregion
@@ -154,7 +154,7 @@ public class PieceManagerTest
         pieceHolder.AddComponent<Piece>();
         testPieceManager.GetType().GetField("basicPiecePrefab", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(testPieceManager, pieceHolder);
 
-        float leniancy = 0.5f;
+        float leniency = 0.5f;
         // An offset of 1 spawns the piece away from its cell and moves it in over 0.1 seconds.
         // Only rough closeness within 0.5 units is asserted, since the exact position depends on
         // how far the move has got.
@@ -165,7 +165,7 @@ public class PieceManagerTest
         Assert.AreEqual(Quaternion.identity, newPiece.transform.rotation);
         Assert.AreEqual(4, newPiece.X);
         Assert.AreEqual(5, newPiece.Y);
-        Assert.IsTrue(Vector3.Distance(newPiece.transform.position, new Vector3(4,5,0)) <leniancy);
+        Assert.IsTrue(Vector3.Distance(newPiece.transform.position, new Vector3(4,5,0)) <leniency);
     }
 
 
@@ -424,36 +424,36 @@ public class PieceManagerTest
     public void GetColorBombMatchesBothHaveBombsTest()
     {
         var expected = PrepareColorBombTests();
-        var colorbombmatches = testPieceManager.GetColorBombMatches(testPieceManager.PieceArrayWrapper[0, 0], testPieceManager.PieceArrayWrapper[1, 0]);
+        var colorBombMatches = testPieceManager.GetColorBombMatches(testPieceManager.PieceArrayWrapper[0, 0], testPieceManager.PieceArrayWrapper[1, 0]);
 
 
         // When both pieces carry colour bombs, every piece made in setup is expected. Null slots
         // are filtered out first, because the result may contain empty board cells.
-        Assert.IsTrue(expected.SetEquals(colorbombmatches.Where(e => e != null)));
+        Assert.IsTrue(expected.SetEquals(colorBombMatches.Where(e => e != null)));
     }
 
     [Test]
     public void GetColorBombMatchesSelectedHasBombTest()
     {
         var expected = PrepareColorBombTests();
-        var colorbombmatches = testPieceManager.GetColorBombMatches(testPieceManager.PieceArrayWrapper[3, 2], testPieceManager.PieceArrayWrapper[2, 2]);
+        var colorBombMatches = testPieceManager.GetColorBombMatches(testPieceManager.PieceArrayWrapper[3, 2], testPieceManager.PieceArrayWrapper[2, 2]);
 
         // Selecting the bombed Green piece at (3,2) and swapping onto the plain Green at (2,2)
         // should clear every Green piece that carries no colour bomb, plus the selected piece
         // itself. The other bombed Green piece, at (6,5), is left out.
-        Assert.IsTrue(new HashSet<Piece>(expected.Where(e => (e.Type == PieceType.Green && !e.HasColorBomb) || (e.X == 3 && e.Y == 2))).SetEquals(colorbombmatches.Where(e => e != null)));
+        Assert.IsTrue(new HashSet<Piece>(expected.Where(e => (e.Type == PieceType.Green && !e.HasColorBomb) || (e.X == 3 && e.Y == 2))).SetEquals(colorBombMatches.Where(e => e != null)));
     }
 
     [Test]
     public void GetColorBombMatchesTargetHasBombTest()
     {
         var expected = PrepareColorBombTests();
-        var colorbombmatches = testPieceManager.GetColorBombMatches(testPieceManager.PieceArrayWrapper[5, 5], testPieceManager.PieceArrayWrapper[6, 5]);
+        var colorBombMatches = testPieceManager.GetColorBombMatches(testPieceManager.PieceArrayWrapper[5, 5], testPieceManager.PieceArrayWrapper[6, 5]);
 
         // Here only the target at (6,5) holds the bomb, yet the Blue colour of the selected piece
         // decides the clear. Expected: every Blue piece without a colour bomb plus the bombed
         // target, so (3,3), (5,5) and (6,5).
-        Assert.IsTrue(new HashSet<Piece>(expected.Where(e => (e.Type == PieceType.Blue && !e.HasColorBomb) || (e.X == 6 && e.Y == 5))).SetEquals(colorbombmatches.Where(e => e != null)));
+        Assert.IsTrue(new HashSet<Piece>(expected.Where(e => (e.Type == PieceType.Blue && !e.HasColorBomb) || (e.X == 6 && e.Y == 5))).SetEquals(colorBombMatches.Where(e => e != null)));
     }
 
     /// <summary>

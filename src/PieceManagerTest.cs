@@ -231,7 +231,6 @@ public class PieceManagerTest
     {
         var bombObj = new GameObject();
         var testBomb = bombObj.AddComponent<Bomb>();
-        var bombSprites = new Sprite[] { Sprite.Create(new Texture2D(1, 1), new Rect(), Vector2.zero), Sprite.Create(new Texture2D(1, 1), new Rect(), Vector2.zero), Sprite.Create(new Texture2D(1, 1), new Rect(), Vector2.zero) };
 
         var sparkleColor = new GameObject();
         var testParticleSystem = sparkleColor.AddComponent<ParticleSystem>();
@@ -259,12 +258,6 @@ public class PieceManagerTest
             testPieceManager.AttachBomb(i, 0, (BombType)i);
         }
     
-        testPieceManager.PieceArrayWrapper[0, 0].GetComponentInChildren<Bomb>();
-
-        testPieceManager.PieceArrayWrapper[1, 0].GetComponentInChildren<Bomb>();
-
-        testPieceManager.PieceArrayWrapper[2, 0].GetComponentInChildren<Bomb>();
-
         for (int i = 0; i < 3; i++)
         {
             var bombTest = testPieceManager.PieceArrayWrapper[i, 0].GetComponentInChildren<Bomb>();
@@ -475,7 +468,6 @@ public class PieceManagerTest
         var bombObj = new GameObject();
         var testBomb = bombObj.AddComponent<Bomb>();
         bombObj.AddComponent<SpriteRenderer>();
-        var bombSprites = new Sprite[] { Sprite.Create(new Texture2D(1, 1), new Rect(), Vector2.zero), Sprite.Create(new Texture2D(1, 1), new Rect(), Vector2.zero), Sprite.Create(new Texture2D(1, 1), new Rect(), Vector2.zero) };
         testPieceManager.GetType().GetField("bombPrefab", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(testPieceManager, bombObj);
         var sparkleColor = new GameObject();
         var testParticleSystem = sparkleColor.AddComponent<ParticleSystem>();
